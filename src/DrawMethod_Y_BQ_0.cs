@@ -75,7 +75,7 @@ namespace DrawMethod_Y_BQ_0
                 double z = d["z"];
                 // The part is rotated about Z by the given heading plus the skew, less a right
                 // angle, so a skew of 90 degrees leaves the heading as given.
-                var beiPianJiao = (d["北偏角"] + a) - Math.PI / 2;
+                var beiPianJiao = (d["北偏角"] * Math.PI / 180 + a) - Math.PI / 2;
                 ulong BQ41;
                 {
                     // Front profile at Y = 0; each Z is the height stretched by 1/cos(P) and then
@@ -101,10 +101,10 @@ namespace DrawMethod_Y_BQ_0
                     {
                         new Point(X61,-BQL,(BQH5+BQH1)/Math.Cos(BQ_Y_AngleP1)-(X61-X62+d1)*Math.Tan(BQ_Y_AngleP2)),
                         new Point(X61,-BQL,-(X61-X62+d1)*Math.Tan(BQ_Y_AngleP2)),
-                        new Point(-X2+X61,-BQL,-(X62-d1-X61+X2)*Math.Tan(BQ_Y_AngleP2)),
+                        new Point(-X2+X61,-BQL,(X62-d1-X61+X2)*Math.Tan(BQ_Y_AngleP2)),
                         new Point(-X2+X61,-BQL,(BQH1-TXCH)/Math.Cos(BQ_Y_AngleP1)+(X62-d1-X61+X2)*Math.Tan(BQ_Y_AngleP2)),
-                        new Point(-X2+X61+TXCWT-d1,-BQL,(BQH1-TXCH)/Math.Cos(BQ_Y_AngleP1)+(X62-d1-X61+X2)*Math.Tan(BQ_Y_AngleP2)),
-                        new Point(-X2+X61+TXCWT-d1,-BQL,BQH1/Math.Cos(BQ_Y_AngleP1)+(X62-d1-X61+X2)*Math.Tan(BQ_Y_AngleP2)),
+                        new Point(-X2+X61+TXCWT-d1,-BQL,(BQH1-TXCH)/Math.Cos(BQ_Y_AngleP1)+(X62-X61+X2-TXCWT)*Math.Tan(BQ_Y_AngleP2)),
+                        new Point(-X2+X61+TXCWT-d1,-BQL,BQH1/Math.Cos(BQ_Y_AngleP1)+(X62-X61+X2-TXCWT)*Math.Tan(BQ_Y_AngleP2)),
                         new Point(X61-X3,-BQL,BQH1/Math.Cos(BQ_Y_AngleP1)-(X61-X62+d1-X3)*Math.Tan(BQ_Y_AngleP2)),
                         new Point(X61-X3,-BQL,(BQH5+BQH1)/Math.Cos(BQ_Y_AngleP1)-(X61-X62+d1-X3)*Math.Tan(BQ_Y_AngleP2))
                     };

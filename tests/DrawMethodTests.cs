@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using MainFormWithIterface;
 using Mrx.Plugin;
@@ -34,6 +35,13 @@ namespace Tests
             return Assert.Single(CCreateObject.Objects).Value;
         }
 
+        private static void AssertAt(Point expected, Point actual)
+        {
+            Assert.Equal(expected.X, actual.X, 6);
+            Assert.Equal(expected.Y, actual.Y, 6);
+            Assert.Equal(expected.Z, actual.Z, 6);
+        }
+
         [Fact]
         public void OffersTheDrawerForY_BQ_0()
         {
@@ -59,6 +67,48 @@ namespace Tests
             {
                 Assert.Equal(item.Value.ToString(), part.XData[item.Key]);
             }
+        }
+
+        // Placement, the wall's rear outline and the error path of the drawing.
+        [Fact]
+        public void TurnsByTheHeadingInDegreesThenMovesToXYZ()
+        {
+            var s = new Dictionary<string, string> { ["color"] = "Teal" };
+            var d = Numbers();
+            d["a"] = 90;
+            d["北偏角"] = 0;
+            d["x"] = d["y"] = d["z"] = 0;
+            var plain = Draw(s, d).Corners;
+            d["北偏角"] = 90;
+            d["x"] = 1000;
+            d["y"] = 2000;
+            d["z"] = 50;
+            var placed = Draw(s, d).Corners;
+            for (int i = 0; i < plain.Count; i++)
+            {
+                AssertAt(new Point(1000 - plain[i].Y, 2000 + plain[i].X, 50 + plain[i].Z), placed[i]);
+            }
+        }
+
+        [Fact]
+        public void RearOutlineIsTheFrontOneMovedBackAlongTheSkew()
+        {
+            var d = Numbers();
+            d["北偏角"] = 90 - d["a"];
+            d["x"] = d["y"] = d["z"] = 0;
+            var corners = Draw(new Dictionary<string, string> { ["color"] = "Teal" }, d).Corners;
+            var shift = -d["BQL"] * Math.Tan(Math.PI / 2 - d["a"] * Math.PI / 180);
+            // The wall's loft holds the front outline's 8 corners, then the rear one's.
+            for (int i = 0; i < 8; i++)
+            {
+                AssertAt(new Point(corners[i].X + shift, -d["BQL"], corners[i].Z), corners[i + 8]);
+            }
+        }
+
+        [Fact]
+        public void APartWithoutColorThrows()
+        {
+            Assert.Throws<KeyNotFoundException>(() => Draw(new Dictionary<string, string>(), Numbers()));
         }
     }
 }
