@@ -25,15 +25,14 @@ namespace Example
             var d = new Dictionary<string, double>();
             foreach (var line in File.ReadAllLines(args[1]).Where(l => l.Contains("=")))
             {
-                var name = line.Substring(0, line.IndexOf('=')).Trim();
-                var value = line.Substring(line.IndexOf('=') + 1).Trim();
-                if (double.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out double number))
+                var pair = line.Split(new[] { '=' }, 2).Select(part => part.Trim()).ToArray();
+                if (double.TryParse(pair[1], NumberStyles.Float, CultureInfo.InvariantCulture, out double number))
                 {
-                    d[name] = number;
+                    d[pair[0]] = number;
                 }
                 else
                 {
-                    s[name] = value;
+                    s[pair[0]] = pair[1];
                 }
             }
             try

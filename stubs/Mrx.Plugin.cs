@@ -99,22 +99,12 @@ namespace Mrx.Plugin
         /// </summary>
         public static void ObjectTransform_Z(ulong id, double angle)
         {
-            var corners = Objects[id].Corners;
-            for (int i = 0; i < corners.Count; i++)
-            {
-                var c = corners[i];
-                corners[i] = new Point(c.X * Math.Cos(angle) - c.Y * Math.Sin(angle), c.X * Math.Sin(angle) + c.Y * Math.Cos(angle), c.Z);
-            }
+            Objects[id].Corners = Objects[id].Corners.Select(c => new Point(c.X * Math.Cos(angle) - c.Y * Math.Sin(angle), c.X * Math.Sin(angle) + c.Y * Math.Cos(angle), c.Z)).ToList();
         }
 
         public static void ObjectMove(ulong id, Point from, Point to)
         {
-            var corners = Objects[id].Corners;
-            for (int i = 0; i < corners.Count; i++)
-            {
-                var c = corners[i];
-                corners[i] = new Point(c.X + to.X - from.X, c.Y + to.Y - from.Y, c.Z + to.Z - from.Z);
-            }
+            Objects[id].Corners = Objects[id].Corners.Select(c => new Point(c.X + to.X - from.X, c.Y + to.Y - from.Y, c.Z + to.Z - from.Z)).ToList();
         }
     }
 
