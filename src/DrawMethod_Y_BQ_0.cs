@@ -40,29 +40,23 @@ namespace DrawMethod_Y_BQ_0
                 // Widths measured square to the rib become lengths along the skewed section by
                 // dividing by sin(a); a of 90 degrees leaves them unchanged, and a of 0 divides by
                 // zero.
-                double X1 = BQW1 / Math.Sin(a);
                 double X2 = BQW2 / Math.Sin(a);
                 double X3 = BQW3 / Math.Sin(a);
                 double X4 = NTW1 / Math.Sin(a);
                 double X5 = NTW2 / Math.Sin(a);
                 double X6 = (BQW1 + BQW2) / Math.Sin(a);
-                double TBL1 = Math.Tan(Math.PI / 2 - a);
                 // Tan(PI/2 - a) is the run along X per unit of depth; moving back BQL shifts the
                 // edge by BQL times that, so with a at 45 degrees and BQL of 100 the edge moves
                 // 100.
                 double X61 = X6 - BQL * Math.Tan(Math.PI / 2 - a);
-                double TBL2 = Math.Tan(Math.PI / 2 - a);
                 double X51 = X4 - BQL * Math.Tan(Math.PI / 2 - a);
-                double TBL3 = Math.Tan(Math.PI / 2 - a);
                 double X52 = X4 - (BQL + NTL) * Math.Tan(Math.PI / 2 - a);
                 double BQH4BQH5 = BQH3 + BQH4;
                 // d1 is a fixed 4 added to the skewed widths so the inner step and the reference
                 // TEST sit offset from the origin by that amount.
                 double TXCWT = TXCW / Math.Sin(a) + d1;
                 double TEST = d1 + W / Math.Sin(a);
-                double TBL4 = Math.Tan(Math.PI / 2 - a);
                 double X62 = TEST - BQL * Math.Tan(Math.PI / 2 - a);
-                double TBL5 = Math.Tan(Math.PI / 2 - a);
                 double X63 = TEST - (BQL + NTL) * Math.Tan(Math.PI / 2 - a);
                 // All four section tilts take the same angle P, so both lofted bodies share one
                 // slope.
