@@ -51,7 +51,7 @@ namespace DrawMethod_Y_BQ_0
                 double X61 = X6 - BQL * Math.Tan(Math.PI / 2 - a);
                 double X51 = X4 - BQL * Math.Tan(Math.PI / 2 - a);
                 double X52 = X4 - (BQL + NTL) * Math.Tan(Math.PI / 2 - a);
-                double BQH4BQH5 = BQH3 + BQH4;
+                double BQH3BQH4 = BQH3 + BQH4;
                 // d1 is a fixed 4 added to the skewed widths so the inner step and the reference
                 // TEST sit offset from the origin by that amount.
                 double TXCWT = TXCW / Math.Sin(a) + d1;
@@ -111,8 +111,8 @@ namespace DrawMethod_Y_BQ_0
                     Point[] pts =
                     {
                         new Point(X5+X51,-BQL,(BQH1-BQH2)/Math.Cos(BQ_Y_AngleP3)-(X5+X51-X62+d1)*Math.Tan(BQ_Y_AngleP3)),
-                        new Point(X5+X51,-BQL,(BQH1-BQH2-BQH4BQH5)/Math.Cos(BQ_Y_AngleP3)-(X5+X51-X62+d1)*Math.Tan(BQ_Y_AngleP3)),
-                        new Point(X51,-BQL,(BQH1-BQH2-BQH4BQH5)/Math.Cos(BQ_Y_AngleP3)-(X51-X62+d1)*Math.Tan(BQ_Y_AngleP3)),
+                        new Point(X5+X51,-BQL,(BQH1-BQH2-BQH3BQH4)/Math.Cos(BQ_Y_AngleP3)-(X5+X51-X62+d1)*Math.Tan(BQ_Y_AngleP3)),
+                        new Point(X51,-BQL,(BQH1-BQH2-BQH3BQH4)/Math.Cos(BQ_Y_AngleP3)-(X51-X62+d1)*Math.Tan(BQ_Y_AngleP3)),
                         new Point(X51,-BQL,(BQH1-BQH2)/Math.Cos(BQ_Y_AngleP3)-(X51-X62+d1)*Math.Tan(BQ_Y_AngleP3))
                     };
                     BQ_Y_1 = CCreateObject.CreatePline(ref pts[0], pts.Length, true);
