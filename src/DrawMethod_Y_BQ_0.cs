@@ -159,7 +159,7 @@ namespace DrawMethod_Y_BQ_0
                 }
                 // The colour text is read with the web colour parser, so names and hex codes are
                 // both accepted; a missing "color" key throws.
-                var color = (Color)new WebColorConverter().ConvertFromString((s["color"]));
+                var color = (Color)new WebColorConverter().ConvertFromString(s["color"]);
                 Tools.SetObjectColor(BQ_Y_T12, color.R, color.G, color.B);
             });
         }
